@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace FanStoss.Standings
+{
+    class League
+    {
+        private List<ClassTableLine> ClassTable;
+    }
+}
