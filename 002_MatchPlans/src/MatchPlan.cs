@@ -9,8 +9,10 @@ namespace MatchPlans
         //This method provides a basic convenient interface
         public static List<List<List<byte>>> Create(byte TeamCount)
         {
-            // Returns match days, each a list of [home, away] pairs of team numbers. TeamCount 255
-            // makes EvenTeamCount 256, which Convert.ToByte rejects with an OverflowException.
+            // Returns match days, each a list of [home, away] pairs of team numbers. An odd count
+            // gets the plan of the next even count, whose highest number marks the free round.
+            // TeamCount 255 makes 256, which Convert.ToByte rejects with an OverflowException.
+            TeamCount = Convert.ToByte(TeamCount + TeamCount % 2);
             return GenerateMatchPlan(TeamCount, CreateKeys(TeamCount));
         }
 

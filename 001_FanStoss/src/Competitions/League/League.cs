@@ -192,23 +192,24 @@ namespace FanStoss.Competitions.League
                 {
                     List<byte> MatchPlanMatch = MatchPlanMatchDay[j];
                     Team HomeTeam, AwayTeam;
+                    // die Nummer Size + 1 steht fuer spielfrei und hat kein Team
                     if (i < RoundsCount / 2)
                     {
-                        HomeTeam = p_Teams[MatchPlanMatch[0] - 1];
-                        AwayTeam = p_Teams[MatchPlanMatch[1] - 1];
+                        HomeTeam = (MatchPlanMatch[0] > Size) ? null : p_Teams[MatchPlanMatch[0] - 1];
+                        AwayTeam = (MatchPlanMatch[1] > Size) ? null : p_Teams[MatchPlanMatch[1] - 1];
                     }
                     else
                     {
-                        HomeTeam = p_Teams[MatchPlanMatch[1] - 1];
-                        AwayTeam = p_Teams[MatchPlanMatch[0] - 1];
+                        HomeTeam = (MatchPlanMatch[1] > Size) ? null : p_Teams[MatchPlanMatch[1] - 1];
+                        AwayTeam = (MatchPlanMatch[0] > Size) ? null : p_Teams[MatchPlanMatch[0] - 1];
                     }
 
-                    if (Size % 2 == 1 && MatchPlanMatch[0] == Size + 1)
+                    if (HomeTeam == null)
                     {
-                        // der HomeTeam hat spielfrei
+                        // der AwayTeam hat spielfrei
                         Matches.Add(new Match(AwayTeam, null, Date));
                     }
-                    else if (Size % 2 == 1 && MatchPlanMatch[1] == Size + 1)
+                    else if (AwayTeam == null)
                     {
                         // der AwayTeam hat spielfrei
                         Matches.Add(new Match(HomeTeam, null, Date));

@@ -74,6 +74,7 @@ namespace FanStoss.Objects.Club
         public static Club Create(XmlNode Node, Universum.Country Country, DataPool DataPool)
         {
             Club Club = new Club();
+            Club.p_Country = Country;
             XmlNode currentNode;
 
             // Name

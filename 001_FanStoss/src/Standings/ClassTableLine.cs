@@ -1,0 +1,9 @@
+namespace FanStoss.Standings
+{
+    /// <summary>
+    /// Eine Zeile der Tabelle
+    /// </summary>
+    class ClassTableLine
+    {
+    }
+}
