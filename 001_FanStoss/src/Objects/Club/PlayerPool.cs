@@ -174,7 +174,11 @@ namespace FanStoss.Objects.Club
         /// <param name="DataPool">Der Datenpool.</param>
         /// <returns>ein fertiges PlayerPoolobjekt</returns>
         public static PlayerPool Create(System.Xml.XmlNode Node, Team Team, DataPool DataPool) {
-            return null;
+            System.Xml.XmlNode StrengthNode = FanStoss.ExtendedXmlNode.FindChildNode("staerke", Node);
+            if (StrengthNode == null)
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Team.Club.Country.Name + "}/vereine/verein{" + Team.Club.Name + "}/staerke konnte nicht gefunden werden");
+            byte Strength = Convert.ToByte(StrengthNode.InnerText);
+            return PlayerPool.Create(Strength, Team, DataPool);
         }
 
         /// <summary>
@@ -366,16 +370,14 @@ namespace FanStoss.Objects.Club
                 Player[] Helptable = (j == 0) ? this.AllPlayers : this.p_RestPlayers;
                 for (byte end = 1; end <= PlayerPool.PlayerPoolSize; end++) {
                     for (byte i = (byte)(PlayerPool.PlayerPoolSize - 1); i >= end; i--) {
-                        if (Helptable[i - 1] == null ||
-                                (Helptable[i] != null && (Helptable[i].FieldPosition < Helptable[i - 1].FieldPosition ||
+                        if (Helptable[i] != null && (Helptable[i - 1] == null ||
+                                (Helptable[i].FieldPosition < Helptable[i - 1].FieldPosition ||
                                         (Helptable[i].FieldPosition == Helptable[i - 1].FieldPosition && Helptable[i].Surname.CompareTo(Helptable[i - 1].Surname) < 0))
                                 )) {
                             // Change
                             Player HelpPlayer = Helptable[i - 1];
                             Helptable[i - 1] = Helptable[i];
                             Helptable[i] = HelpPlayer;
-                            // Neuer Start
-                            end = i;
                         }
                     }
                 }

@@ -153,14 +153,11 @@ namespace FanStoss.Objects.Club
             Surname Surname = DataPool.GetRandomSurname();
             Trainer Trainer = new Trainer(Surname.Name, DataPool.GetRandomLastname().Name, Surname.Gender, new DateTime());
             Team Team = new Team(Club, KindOfTeam.MaleFirstTeam, Trainer);
+            Trainer.ChangeTrainedTeam(Team);
 
-            System.Xml.XmlNode StrengthNode = FanStoss.ExtendedXmlNode.FindChildNode("staerke", Node);
-            if (StrengthNode == null)
-                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Club.Country.Name + "}/vereine/verein{" + Club.Name + "}/staerke konnte nicht gefunden werden");
-            byte Strength = Convert.ToByte(StrengthNode.InnerText);
-            Team.p_PlayerPool = PlayerPool.Create(Strength, Team, DataPool);
+            Team.p_PlayerPool = PlayerPool.Create(Node, Team, DataPool);
 
-            StrengthNode = FanStoss.ExtendedXmlNode.FindChildNode("stadion", Node);
+            System.Xml.XmlNode StrengthNode = FanStoss.ExtendedXmlNode.FindChildNode("stadion", Node);
             if (StrengthNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Club.Country.Name + "}/vereine/verein{" + Club.Name + "}/stadion konnte nicht gefunden werden");
             Team.p_Stadium = FanStoss.Objects.ClubArea.Stadium.Create(StrengthNode, Team);

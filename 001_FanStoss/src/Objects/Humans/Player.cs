@@ -106,7 +106,7 @@ namespace FanStoss.Objects.Humans
         {
             get
             {
-                return 0f;
+                return new PlayerValues.PlayerValues().CalculateStakeStrength(this.BasicStrength, this.p_DailyForm, this.p_BasicForm, this.p_Motivation, this.p_Playpraxis, this.p_Stamina);
             }
         }
 

@@ -43,7 +43,7 @@ namespace FanStoss.Objects.Humans
         /// </summary>
         public void SetLineUp()
         {
-
+            p_TrainedTeam.PlayerPool.SetBestRegularPlayers();
         }
     }
 }
