@@ -173,13 +173,14 @@ namespace PlayerValues
 		{
 			float factor;
 
-			try
-			{
-				factor = StakeStrength / BasicStrength;
-			}
-			catch (Exception)
+			// A float division by 0 doesn't throw, so BasicStrength 0 is checked beforehand.
+			if (BasicStrength == 0)
 			{
 				factor = 1;
+			}
+			else
+			{
+				factor = StakeStrength / BasicStrength;
 			}
 
 			// The value never falls below 75% of the scaled table value, however weak the

@@ -62,7 +62,22 @@ namespace FanStoss.Game
         /// <param name="Team"></param>
         public void BuyPlayer(UInt16 index, Team Team)
         {
-            throw new Exception("Not yet implemented.");
+            Player Player = this.p_Players[index];
+            long Marketvalue = Player.Marketvalue;
+
+            Team.Club.Finances.PayMoney(Marketvalue);
+            try
+            {
+                Team.PlayerPool.Add(Player);
+            }
+            catch (FullPlayerPoolException)
+            {
+                // Kader voll: das Geld geht zurueck
+                Team.Club.Finances.GetMoney(Marketvalue);
+                throw;
+            }
+            Player.ChangeClub(Team);
+            this.p_Players.RemoveAt(index);
         }
 
         /// <summary>
@@ -72,7 +87,12 @@ namespace FanStoss.Game
         /// <param name="Team"></param>
         public void SellPlayer(byte index, Team Team)
         {
-            throw new Exception("Not yet implemented.");
+            Player Player = Team.PlayerPool.AllPlayers[index];
+
+            Team.PlayerPool.Remove(Player);
+            Player.ChangeClub(null);
+            Team.Club.Finances.GetMoney(Player.Marketvalue);
+            this.p_Players.Add(Player);
         }
     }
 }
