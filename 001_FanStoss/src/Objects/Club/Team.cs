@@ -95,6 +95,12 @@ namespace FanStoss.Objects.Club
         /// </summary>
         public Match NextMatch {
             get {
+                if (this.p_League == null || this.p_League.NextMatchDay == null)
+                    return null;
+                foreach (Match Match in this.p_League.NextMatchDay.MatchList) {
+                    if (Match.Home == this || Match.Guest == this)
+                        return Match;
+                }
                 return null;
             }
         }
@@ -104,7 +110,10 @@ namespace FanStoss.Objects.Club
         /// </summary>
         public Team NextOpponent {
             get {
-                return null;
+                Match NextMatch = this.NextMatch;
+                if (NextMatch == null || NextMatch.IsFreeFromPlay)
+                    return null;
+                return (NextMatch.Home == this) ? NextMatch.Guest : NextMatch.Home;
             }
         }
 
