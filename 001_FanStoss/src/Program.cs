@@ -11,18 +11,22 @@ namespace FanStoss
     /// </summary>
     static class Program
     {
+        /// <param name="Args">optional der Pfad eines Spielstands</param>
         [STAThread]
-        static void Main()
+        static void Main(string[] Args)
         {
             Configuration Configuration = Configuration.load();
             Language.Load(Configuration.Language);
 
-            // Neues Spiel erstellen und die Saison vorbereiten
+            // Spielstand laden, sonst ein neues Spiel erstellen und die Saison vorbereiten
             Logic Logic;
             try
             {
+                if (Args.Length > 0)
+                    Logic.LoadSavegame(Args[0]);
+                else
+                    Logic.GetInstance().SeasonPreparations();
                 Logic = Logic.GetInstance();
-                Logic.SeasonPreparations();
             }
             catch (Exception Exception)
             {

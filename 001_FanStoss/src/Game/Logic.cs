@@ -161,6 +161,19 @@ namespace FanStoss.Game
         }
 
         /// <summary>
+        /// Speichert den laufenden Spielstand
+        /// </summary>
+        /// <param name="SaveGame"></param>
+        public static void SaveSavegame(string SaveGame)
+        {
+            using (System.IO.FileStream FileStream = new System.IO.FileStream(SaveGame, System.IO.FileMode.Create))
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter BinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                BinaryFormatter.Serialize(FileStream, Instance);
+            }
+        }
+
+        /// <summary>
         /// Prueft ob ein laufendes Spiel existiert
         /// </summary>
         /// <returns></returns>
