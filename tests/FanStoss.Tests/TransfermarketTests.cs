@@ -16,6 +16,7 @@ namespace FanStoss.Tests
             Team Team = Logic.Planet.Countries[0].GetClub(0).FirstTeam;
             Transfermarket Market = Logic.Transfermarket;
             Player Player = Market.Players[3];
+            Team.Club.Finances.GetMoney(Player.Marketvalue);
             long Money = Team.Club.Finances.Current;
 
             Market.BuyPlayer(3, Team);

@@ -211,7 +211,7 @@ namespace FanStoss.Competitions.League
                     }
                     else if (AwayTeam == null)
                     {
-                        // der AwayTeam hat spielfrei
+                        // der HomeTeam hat spielfrei
                         Matches.Add(new Match(HomeTeam, null, Date));
                     }
                     else
