@@ -37,6 +37,8 @@ namespace FanStoss.Tests
             Assert.Same(Country.FirstDivision, First);
             Assert.Same(Country.GetDivision(2), First.LowerDivision);
             Assert.Null(First.LowerDivision.LowerDivision);
+            Assert.Same(First, First.LowerDivision.HigherDivision);
+            Assert.Null(First.HigherDivision);
             Assert.Throws<ArgumentOutOfRangeException>(() => Country.GetDivision(3));
             Assert.Same(First.Parallels[0], Country.GetLeague(1, 0));
             Assert.Throws<ArgumentOutOfRangeException>(() => Country.GetLeague(1, 1));

@@ -109,7 +109,10 @@ namespace FanStoss.Universum
                 if (DivLevel == 1)
                     Country.p_FirstDivision = Division;
                 else
+                {
+                    Division.HigherDivision = Country.GetDivision(Convert.ToByte(DivLevel - 1));
                     Country.GetDivision(Convert.ToByte(DivLevel - 1)).LowerDivision = Division;
+                }
 
                 DivLevel++;
             }
