@@ -111,7 +111,7 @@ namespace FanStoss.Universum
                 else
                 {
                     Division.HigherDivision = Country.GetDivision(Convert.ToByte(DivLevel - 1));
-                    Country.GetDivision(Convert.ToByte(DivLevel - 1)).LowerDivision = Division;
+                    Division.HigherDivision.LowerDivision = Division;
                 }
 
                 DivLevel++;
