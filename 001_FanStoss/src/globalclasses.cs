@@ -53,6 +53,9 @@ namespace FanStoss
 
     static class ExtendedXmlNode {
         public static System.Xml.XmlNode FindChildNode(String Name, System.Xml.XmlNode ParentNode) {
+            // ohne Elternknoten gibt es auch keinen Kindknoten
+            if (ParentNode == null)
+                return null;
             foreach (XmlNode ChildNode in ParentNode.ChildNodes) {
                 if (ChildNode.Name.Equals(Name))
                     return ChildNode;

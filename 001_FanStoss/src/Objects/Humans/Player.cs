@@ -85,8 +85,8 @@ namespace FanStoss.Objects.Humans
         public PlayerPoolStati PlayStatus { get { return p_PlayStatus; } }
         /// <summary>
         /// Goalkeepers are rated by the three keeper skills and everyone else by the six field
-        /// skills. The sum is divided as an int before the float conversion, so the fraction is
-        /// lost, e.g. (70+71+73)/3 gives 71, not 71.33.
+        /// skills. The sum is divided as a float, so the fraction stays, e.g. (70+71+73)/3 gives
+        /// 71.33.
         /// </summary>
         public float BasicStrength
         {
@@ -94,11 +94,11 @@ namespace FanStoss.Objects.Humans
             {
                 if (p_FieldPosition == FieldPositions.Goalkeeper)
                 {
-                    return (p_Reflex + p_PenaltyAreaDomination + p_OneToOne) / 3;
+                    return (p_Reflex + p_PenaltyAreaDomination + p_OneToOne) / 3f;
                 }
                 else
                 {
-                    return (p_Duel + p_Intelligence + p_Pass + p_Cent + p_ShotStrength + p_Header) / 6;
+                    return (p_Duel + p_Intelligence + p_Pass + p_Cent + p_ShotStrength + p_Header) / 6f;
                 }
             }
         }
