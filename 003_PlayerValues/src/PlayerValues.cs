@@ -41,15 +41,15 @@ namespace PlayerValues
 		public float CalculateStakeStrength(float BasicStrength, byte DailyForm, byte BasicForm, byte Motivation, byte Playpraxis, byte Stamina)
 		{
 			if (DailyForm < MinFormPoint || DailyForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(DailyForm), "Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 			if (BasicForm < MinFormPoint || BasicForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(BasicForm), "Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 			if (Motivation < MinPercent || Motivation > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Motivation muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Motivation), "Die Motivation muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 			if (Playpraxis < MinPercent || Playpraxis > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Spielpraxis muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Playpraxis), "Die Spielpraxis muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 			if (Stamina < MinPercent || Stamina > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Ausdauer muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Stamina), "Die Ausdauer muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 
 			// Each term is 1 at its reference value (motivation 95, match practice 90, stamina 90,
 			// combined form 100), so those inputs return BasicStrength unchanged. Daily form
@@ -60,9 +60,9 @@ namespace PlayerValues
 		public byte CalculateBasicForm(byte DailyForm, byte BasicForm)
 		{
 			if (DailyForm < MinFormPoint || DailyForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(DailyForm), "Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 			if (BasicForm < MinFormPoint || BasicForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(BasicForm), "Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 
 			// The bytes are promoted to int, so the difference may be negative. Integer division
 			// truncates toward zero, so daily 80 and basic 60 give 90, and daily 60 and basic 80
@@ -78,9 +78,9 @@ namespace PlayerValues
 		public byte CalculateDailyForm(byte DailyForm, byte BasicForm)
 		{
 			if (DailyForm < MinFormPoint || DailyForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(DailyForm), "Die Tagesform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 			if (BasicForm < MinFormPoint || BasicForm > MaxFormPoint)
-				throw new System.ArgumentOutOfRangeException("Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(BasicForm), "Die Grundform muss einen Wert zwischen " + MinFormPoint + " und " + MaxFormPoint + " haben!");
 
 			// Rnd.Next(11) returns 0..10, so the random change is -5..+5.
 			short Accidence = Convert.ToInt16((Rnd.Next(11)) - 5);
@@ -96,7 +96,7 @@ namespace PlayerValues
 		public byte CalculatePlaypraxis(bool HasPlayed, byte Playpraxis)
 		{
 			if (Playpraxis < MinPercent || Playpraxis > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Spielpraxis muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Playpraxis), "Die Spielpraxis muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 
 			int NewPlaypraxis;
 
@@ -120,13 +120,13 @@ namespace PlayerValues
 		public byte CalculateMotivation(bool HasPlayed, Int16 MatchesInRow, Int16 NoMatchesInRow, byte Motivation)
 		{
 			if (Motivation < MinPercent || Motivation > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Motivation muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Motivation), "Die Motivation muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 
 			if (MatchesInRow < 0)
-				throw new System.ArgumentOutOfRangeException("Die Anzahl der Spiele in Reihe muss größer als -1 sein!");
+				throw new System.ArgumentOutOfRangeException(nameof(MatchesInRow), "Die Anzahl der Spiele in Reihe muss größer als -1 sein!");
 
 			if (NoMatchesInRow < 0)
-				throw new System.ArgumentOutOfRangeException("Die Anzahl der Nicht-Spiele in Reihe muss größer als -1 sein!");
+				throw new System.ArgumentOutOfRangeException(nameof(NoMatchesInRow), "Die Anzahl der Nicht-Spiele in Reihe muss größer als -1 sein!");
 
 			int NewMotivation;
 
@@ -152,7 +152,7 @@ namespace PlayerValues
 		public byte CalculateStamina(bool WasMatch, bool HasPlayed, byte Stamina)
 		{
 			if (Stamina < MinPercent || Stamina > MaxPercent)
-				throw new System.ArgumentOutOfRangeException("Die Ausdauer muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
+				throw new System.ArgumentOutOfRangeException(nameof(Stamina), "Die Ausdauer muss einen Wert zwischen " + MinPercent + " und " + MaxPercent + " haben!");
 
 			int NewStamina;
 
