@@ -64,12 +64,12 @@ namespace FanStoss
         }
 
         public static System.Collections.Generic.List<System.Xml.XmlNode> FindChildNodes(String Name, System.Xml.XmlNode ParentNode) {
-            List<System.Xml.XmlNode> Hilf = new List<System.Xml.XmlNode>();
+            List<System.Xml.XmlNode> Result = new List<System.Xml.XmlNode>();
             foreach (XmlNode ChildNode in ParentNode.ChildNodes) {
                 if (ChildNode.Name.Equals(Name))
-                    Hilf.Add(ChildNode);
+                    Result.Add(ChildNode);
             }
-            return Hilf;
+            return Result;
         }
     }
 
@@ -96,7 +96,7 @@ namespace FanStoss.Game.Statistics {
             get { return this.p_PlayedMatches; }
         }
 
-        public short YellowCard {
+        public short YellowCards {
             get { return this.p_YellowCards; }
         }
 
@@ -167,15 +167,15 @@ namespace FanStoss.Game {
         public static DataPool Create(System.Xml.XmlNode Node) {
             /* Vornamen */
             List<Objects.Humans.Surname> Surnames = new List<Objects.Humans.Surname>();
-            System.Xml.XmlNode SurnameNode = FanStoss.ExtendedXmlNode.FindChildNode("vornamen", FanStoss.ExtendedXmlNode.FindChildNode("namen", Node));
-            if (SurnameNode == null)
+            System.Xml.XmlNode NamesNode = FanStoss.ExtendedXmlNode.FindChildNode("vornamen", FanStoss.ExtendedXmlNode.FindChildNode("namen", Node));
+            if (NamesNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /datenpool/namen/vornamen konnte nicht gefunden werden");
-            foreach (XmlNode Node2 in SurnameNode.ChildNodes) {
+            foreach (XmlNode NameNode in NamesNode.ChildNodes) {
                 Objects.Humans.Surname Surname = new Objects.Humans.Surname();
-                Surname.Name = Node2.InnerText;
+                Surname.Name = NameNode.InnerText;
                 String Gender;
                 try {
-                    Gender = Node2.Attributes["geschlecht"].Value;
+                    Gender = NameNode.Attributes["geschlecht"].Value;
                 } catch (Exception) {
                     throw new XmlAttributeNotFoundException("Das Xml-Attribut /datenpool/namen/vornamen/vorname{" + Surname.Name + "}/geschlecht konnte nicht gefunden werden");
                 }
@@ -191,12 +191,12 @@ namespace FanStoss.Game {
 
             /* Nachnamen */
             List<Objects.Humans.Lastname> Lastnames = new List<Objects.Humans.Lastname>();
-            SurnameNode = FanStoss.ExtendedXmlNode.FindChildNode("nachnamen", FanStoss.ExtendedXmlNode.FindChildNode("namen", Node));
-            if (SurnameNode == null)
+            NamesNode = FanStoss.ExtendedXmlNode.FindChildNode("nachnamen", FanStoss.ExtendedXmlNode.FindChildNode("namen", Node));
+            if (NamesNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /datenpool/namen/nachnamen konnte nicht gefunden werden");
-            foreach (XmlNode Node2 in SurnameNode.ChildNodes) {
+            foreach (XmlNode NameNode in NamesNode.ChildNodes) {
                 Objects.Humans.Lastname Lastname = new Objects.Humans.Lastname();
-                Lastname.Name = Node2.InnerText;
+                Lastname.Name = NameNode.InnerText;
                 Lastnames.Add(Lastname);
             }
 

@@ -36,12 +36,12 @@ namespace FanStoss.Game
             this.p_Players = new List<Player>();
             for (UInt16 i = 0; i < 1000; i++)
             {
-                Surname Name = DataPool.GetRandomSurname();
-                Lastname LL = DataPool.GetRandomLastname();
+                Surname Surname = DataPool.GetRandomSurname();
+                Lastname Lastname = DataPool.GetRandomLastname();
                 Player.FieldPositions FieldPosition = (Player.FieldPositions)Enum.ToObject(typeof(Player.FieldPositions), Rnd.Next(4));
                 byte Skill = Convert.ToByte(Rnd.Next(101));
 
-                Player Player = new Player(Name.Name, LL.Name, Name.Gender, FieldPosition, Skill);
+                Player Player = new Player(Surname.Name, Lastname.Name, Surname.Gender, FieldPosition, Skill);
                 p_Players.Add(Player);
             }
         }

@@ -82,15 +82,15 @@ namespace FanStoss.Objects.Club
         /// </summary>
         public float BasicStrengthComplete {
             get {
-                int EilligsteVariableGanzUnten = 0;
+                int Count = 0;
                 float Strength = 0;
                 for (int i = 0; i < PlayerPool.PlayerPoolSize; i++) {
                     if (this.p_AllPlayers[i] != null) {
                         Strength += this.p_AllPlayers[i].BasicStrength;
-                        EilligsteVariableGanzUnten++;
+                        Count++;
                     }
                 }
-                return Strength / EilligsteVariableGanzUnten;
+                return Strength / Count;
             }
         }
 

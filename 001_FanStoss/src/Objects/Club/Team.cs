@@ -166,10 +166,10 @@ namespace FanStoss.Objects.Club
 
             Team.p_PlayerPool = PlayerPool.Create(Node, Team, DataPool);
 
-            System.Xml.XmlNode StrengthNode = FanStoss.ExtendedXmlNode.FindChildNode("stadion", Node);
-            if (StrengthNode == null)
+            System.Xml.XmlNode StadiumNode = FanStoss.ExtendedXmlNode.FindChildNode("stadion", Node);
+            if (StadiumNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Club.Country.Name + "}/vereine/verein{" + Club.Name + "}/stadion konnte nicht gefunden werden");
-            Team.p_Stadium = FanStoss.Objects.ClubArea.Stadium.Create(StrengthNode, Team);
+            Team.p_Stadium = FanStoss.Objects.ClubArea.Stadium.Create(StadiumNode, Team);
 
             return Team;				
         }
