@@ -34,7 +34,7 @@ namespace FanStoss.Game
         private Transfermarket(DataPool DataPool)
         {
             this.p_Players = new List<Player>();
-            for (UInt16 i = 0; i < 1000; i++)
+            for (UInt16 i = 0; i < Settings.TransfermarketSizeDefault; i++)
             {
                 Surname Surname = DataPool.GetRandomSurname();
                 Lastname Lastname = DataPool.GetRandomLastname();

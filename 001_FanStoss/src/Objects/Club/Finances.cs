@@ -51,7 +51,7 @@ namespace FanStoss.Objects.Club
             Team FirstTeam = Club.FirstTeam;
             PlayerPool PlayerPool = FirstTeam.PlayerPool;
 
-            for(byte i = 0; i < 32; i++)
+            for(byte i = 0; i < PlayerPool.PlayerPoolSize; i++)
             {
                 if (PlayerPool.AllPlayers[i] != null) p_Current -= PlayerPool.AllPlayers[i].Salary / 12;
             }

@@ -359,7 +359,7 @@ namespace FanStoss.Objects.Club
         /// </summary>
         /// <returns>Ja, falls die Startformation voll ist. ansonsten ist es Nein.</returns>
         public bool IsCompleteLineUp() {
-            return (this.CountRegularPlayers == 11);
+            return (this.CountRegularPlayers == PlayerPool.RegularPlayersSize);
         }
 
         /// <summary>

@@ -15,12 +15,8 @@ namespace FanStoss.Objects.ClubArea
         private uint p_Capacity;
         private Team p_Team;
 
-        /// <summary>
-        /// The array length has to match PriceCategoriesSize, because the bound checks use the
-        /// constant and not the array length.
-        /// </summary>
         const byte PriceCategoriesSize = 4;
-        private byte[] PriceCategories = new byte[4];
+        private byte[] PriceCategories = new byte[PriceCategoriesSize];
 
         public string Name { get { return this.p_Name; } }
         public uint Capacity { get { return this.p_Capacity; } }
