@@ -102,15 +102,15 @@ namespace PlayerValues
 
 			if (HasPlayed)
 			{
-				// At most 100 + 2 = 102, which still fits a byte before the cap to 100.
-				NewPlaypraxis = Convert.ToByte(Playpraxis + 2);
+				// At most 100 + 2 = 102 before the cap to 100.
+				NewPlaypraxis = Playpraxis + 2;
 				if (NewPlaypraxis > MaxPercent)
 					return MaxPercent;
 			}
 			else
 			{
 				// Without a match, match practice stays as it is.
-				NewPlaypraxis = Convert.ToByte(Playpraxis);
+				NewPlaypraxis = Playpraxis;
 				if (NewPlaypraxis < MinPercent)
 					return MinPercent;
 			}

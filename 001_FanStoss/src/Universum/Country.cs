@@ -132,7 +132,7 @@ namespace FanStoss.Universum
                 Division = Division.LowerDivision;
             
             if (Division == null)
-                throw new ArgumentOutOfRangeException(Name + " hat lediglich eine Ligentiefe von " + Convert.ToByte(DivisionCount));
+                throw new ArgumentOutOfRangeException(Name + " hat lediglich eine Ligentiefe von " + DivisionCount);
 
             return Division;
         }

@@ -51,7 +51,7 @@ namespace FanStoss.Competitions.League
         /// <summary>
         /// ermittelt den Rundennamen
         /// </summary>
-        public string RoundName { get { return (!SeasonEnded) ? Convert.ToByte(p_Round) + ".Spieltag" : "Saison beendet"; } }
+        public string RoundName { get { return (!SeasonEnded) ? p_Round + ".Spieltag" : "Saison beendet"; } }
 
         /// <summary>
         /// geschuetzter Konstruktor

@@ -90,27 +90,19 @@ namespace FanStoss.Objects.Club
             Club.p_Shortname = currentNode.InnerText;
 
             // Wappendatei
-            {
-                string EmblemPath;
-                currentNode = ExtendedXmlNode.FindChildNode("wappendatei", Node);
-                if (currentNode == null)
-                    throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/vereine/verein{" + Club.p_Name + "}/wappendatei konnte nicht gefunden werden");
-                EmblemPath = currentNode.InnerText;
-                Club.p_EmblemPath = "./data/./emblems/" + EmblemPath;
-            }
+            currentNode = ExtendedXmlNode.FindChildNode("wappendatei", Node);
+            if (currentNode == null)
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/vereine/verein{" + Club.p_Name + "}/wappendatei konnte nicht gefunden werden");
+            Club.p_EmblemPath = Settings.EmblemFolder + currentNode.InnerText;
 
             // Finanzen
-            Finances Finances;
             currentNode = ExtendedXmlNode.FindChildNode("finanzen", Node);
             if (currentNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/vereine/verein{" + Club.p_Name + "}/finanzen konnte nicht gefunden werden");
-            Finances = Finances.Create(currentNode, Club);
-            Club.p_Finances = Finances;
+            Club.p_Finances = Finances.Create(currentNode, Club);
 
             // First-Team
-            Team FirstTeam;
-            FirstTeam = Team.Create(Node, Club, DataPool);
-            Club.p_FirstTeam = FirstTeam;
+            Club.p_FirstTeam = Team.Create(Node, Club, DataPool);
 
             return Club;
         }
