@@ -67,7 +67,7 @@ namespace FanStoss.Competitions.League
             }
             catch (Exception)
             {
-                throw new XmlAttributeNotFoundException("Das Xml-Attribut " + "/" + "daten" + "/" + "laender" + "/" + "land" + "{" + Country.Name + "}" + "/" + "maenner" + "/" + "ligasystem" + "/" + "klasse" + "/" + "name konnte nicht gefunden werden");
+                throw new XmlAttributeNotFoundException("Das Xml-Attribut /daten/laender/land{" + Country.Name + "}/maenner/ligasystem/klasse/name konnte nicht gefunden werden");
             }
 
             //TvFinances
@@ -75,7 +75,7 @@ namespace FanStoss.Competitions.League
 
             if (TmpNode == null)
             {
-                throw new XmlNodeNotFoundException("Der Xml-Knoten " + "/" + "daten" + "/" + "laender" + "/" + "land" + "{" + Country.Name + "}" + "/" + "maenner" + "/" + "ligasystem" + "/" + "klasse" + "{" + Name + "}" + "/" + "fernsehgelder konnte nicht gefunden werden");
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/maenner/ligasystem/klasse{" + Name + "}/fernsehgelder konnte nicht gefunden werden");
             }
 
             // Convert.ToUInt32 throws on text that is not a number or is negative.
@@ -86,7 +86,7 @@ namespace FanStoss.Competitions.League
 
             if (TmpNode == null)
             {
-                throw new XmlNodeNotFoundException("Der Xml-Knoten " + "/" + "daten" + "/" + "laender" + "/" + "land" + "{" + Country.Name + "}" + "/" + "maenner" + "/" + "ligasystem" + "/" + "klasse" + "{" + Name + "}" + "/" + "staffeln konnte nicht gefunden werden");
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/maenner/ligasystem/klasse{" + Name + "}/staffeln konnte nicht gefunden werden");
             }
 
             List<Competitions.League.League> Leagues = new List<Competitions.League.League>();

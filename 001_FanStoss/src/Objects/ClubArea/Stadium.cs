@@ -47,7 +47,7 @@ namespace FanStoss.Objects.ClubArea
 
             if (TmpNode == null)
             {
-                throw new XmlNodeNotFoundException("Der Xml-Knoten " + "/" + "daten" + "/" + "laender" + "/" + "land" + "{" + Team.Club.Country.Name + "}" + "/" + "vereine" + "/" + "verein" + "{" + Team.Club.Name + "}" + "/" + "stadion" + "/" + "name konnte nicht gefunden werden");
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Team.Club.Country.Name + "}/vereine/verein{" + Team.Club.Name + "}/stadion/name konnte nicht gefunden werden");
             }
 
             Name = TmpNode.InnerText;
@@ -57,7 +57,7 @@ namespace FanStoss.Objects.ClubArea
 
             if (TmpNode == null)
             {
-                throw new XmlNodeNotFoundException("Der Xml-Knoten " + "/" + "daten" + "/" + "laender" + "/" + "land" + "{" + Team.Club.Country.Name + "}" + "/" + "vereine" + "/" + "verein" + "{" + Team.Club.Name + "}" + "/" + "stadion" + "{" + Name + "}" + "/" + "groesse konnte nicht gefunden werden");
+                throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Team.Club.Country.Name + "}/vereine/verein{" + Team.Club.Name + "}/stadion{" + Name + "}/groesse konnte nicht gefunden werden");
             }
 
             // Convert.ToUInt32 throws on non-numeric or negative capacity text.

@@ -158,7 +158,7 @@ namespace FanStoss.Objects.Humans
             // Only the upper bound needs checking because a byte can never be below zero.
             if (Strength > 100)
             {
-                throw new ArgumentOutOfRangeException("Die Grundstärke muss einen Wert zwischen " + 0 + " und " + 100 + " haben!");
+                throw new ArgumentOutOfRangeException("Die Grundstärke muss einen Wert zwischen 0 und 100 haben!");
             }
 
             this.p_Team = Team;
@@ -170,7 +170,7 @@ namespace FanStoss.Objects.Humans
             
             if (this.p_BasicForm < 0 || this.p_BasicForm > 120)
             {
-                throw new ArgumentOutOfRangeException("Die Form muss einen Wert zwischen " + 0 + " und " + 120 + " haben!");
+                throw new ArgumentOutOfRangeException("Die Form muss einen Wert zwischen 0 und 120 haben!");
             }
 
             // Daily form is seeded with basic form in both arguments because the player has no
@@ -181,7 +181,7 @@ namespace FanStoss.Objects.Humans
             this.p_Motivation = Convert.ToByte(95 + Rnd.Next(6));
             if (this.p_Motivation < 0 || this.p_Motivation > 100)
             {
-                throw new ArgumentOutOfRangeException("Die Motivation muss einen Wert zwischen " + 0 + " und " + 100 + " haben!");
+                throw new ArgumentOutOfRangeException("Die Motivation muss einen Wert zwischen 0 und 100 haben!");
             }
 
             this.p_Playpraxis = 100;
@@ -190,7 +190,7 @@ namespace FanStoss.Objects.Humans
             this.p_Stamina = Convert.ToByte(Rnd.Next(21) + 80);
             if (this.p_Stamina < 0 || this.p_Stamina > 100)
             {
-                throw new ArgumentOutOfRangeException("Die Ausdauer muss einen Wert zwischen " + 0 + " und " + 100 + " haben!");
+                throw new ArgumentOutOfRangeException("Die Ausdauer muss einen Wert zwischen 0 und 100 haben!");
             }
 
             // Keepers get full weight on keeper skills and 0.4 on field skills. Field players get
