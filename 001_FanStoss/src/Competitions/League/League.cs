@@ -107,9 +107,9 @@ namespace FanStoss.Competitions.League
             if (currentNode == null)
                 throw new XmlNodeNotFoundException("Der Xml-Knoten /daten/laender/land{" + Country.Name + "}/maenner/ligasystem/klasse{" + Division.Name + "}/staffel{" + Name + "}/zusammensetzung konnte nicht gefunden werden");
             List<Team> Teams = new List<Team>();
-            foreach (XmlNode Team in currentNode)
+            foreach (XmlNode TeamNode in currentNode)
             {
-                Teams.Add(Country.GetClub(Convert.ToUInt16(Team.InnerText)).FirstTeam);
+                Teams.Add(Country.GetClub(Convert.ToUInt16(TeamNode.InnerText)).FirstTeam);
             }
 
             // Spieltagsdaten auslesen

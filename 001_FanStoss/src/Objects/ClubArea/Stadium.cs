@@ -20,7 +20,7 @@ namespace FanStoss.Objects.ClubArea
 
         public string Name { get { return this.p_Name; } }
         public uint Capacity { get { return this.p_Capacity; } }
-        public Team Club { get { return this.p_Team; } }
+        public Team Team { get { return this.p_Team; } }
 
         private Stadium(string Name, uint Capacity, Team Team)
         {
